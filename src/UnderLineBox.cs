@@ -6,7 +6,7 @@ namespace TextUnderLine
     public class UnderLineBox : TextBox
     {
         private bool m_underLine = false;
-        private System.Drawing.Color onMouseEnterColor;
+        private Color onMouseEnterColor;
         private Color onMouseLevelColor;
         public Color OnMouseEnterColor
         {
