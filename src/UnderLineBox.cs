@@ -41,7 +41,7 @@ namespace TextUnderLine
                 // Turning the underline off leaves BorderStyle unchanged.
                 if(m_underLine != value)
                 {
-                    if(value == true)
+                    if(value)
                     {
                         this.BorderStyle = BorderStyle.None;
                     }
@@ -75,7 +75,7 @@ namespace TextUnderLine
                 // set.
                 if (this.BorderStyle ==BorderStyle.None)
                 {
-                    if(m_underLine != false)
+                    if(m_underLine)
                     {
                         using (Graphics g = Graphics.FromHwnd(this.Handle))
                         {
